@@ -72,6 +72,28 @@ namespace HysysPfdCtrlLib
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(12)]
         public virtual extern void SetOverlayWindow(int hwnd);
+        public virtual extern event _DHysysPfdCtrlEvents_OnObjectCommandEventHandler OnObjectCommand;
+        public virtual extern event _DHysysPfdCtrlEvents_CreateMDIWPFWindowEventHandler CreateMDIWPFWindow;
+    }
+
+    /// <summary>
+    /// The coclass interface: a caller creates the control through it, and new HysysPfdCtrl() makes a
+    /// HysysPfdCtrlClass.
+    /// </summary>
+    [Guid("D6EF9AD8-632E-4E44-9D6C-B146E2894486"), CoClass(typeof(HysysPfdCtrlClass)), ComImport]
+    public interface HysysPfdCtrl : _DHysysPfdCtrl, _DHysysPfdCtrlEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// Managed view of the control's events; ComEventInterface names the provider that binds them
+    /// to the control's connection point.
+    /// </summary>
+    [ComEventInterface(typeof(_DHysysPfdCtrlEvents), typeof(_DHysysPfdCtrlEvents_EventProvider))]
+    public interface _DHysysPfdCtrlEvents_Event
+    {
+        event _DHysysPfdCtrlEvents_OnObjectCommandEventHandler OnObjectCommand;
+        event _DHysysPfdCtrlEvents_CreateMDIWPFWindowEventHandler CreateMDIWPFWindow;
     }
 
     /// <summary>
