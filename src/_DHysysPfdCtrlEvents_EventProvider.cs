@@ -17,24 +17,8 @@ namespace HysysPfdCtrlLib {
         /// </summary>
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
-            System.Guid g = new System.Guid(new byte[] {
-                        128,
-                        187,
-                        235,
-                        117,
-                        149,
-                        20,
-                        155,
-                        71,
-                        128,
-                        56,
-                        0,
-                        21,
-                        110,
-                        94,
-                        132,
-                        143});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out pConnectionPoint);
+            System.Guid iid = typeof(_DHysysPfdCtrlEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out pConnectionPoint);
             this.m_ConnectionPoint = pConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
