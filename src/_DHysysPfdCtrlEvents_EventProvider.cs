@@ -16,10 +16,8 @@ namespace HysysPfdCtrlLib {
         /// first add, and again after the last remove has cleared both.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
             System.Guid iid = typeof(_DHysysPfdCtrlEvents).GUID;
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out pConnectionPoint);
-            this.m_ConnectionPoint = pConnectionPoint;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
