@@ -30,11 +30,9 @@ namespace HysysPfdCtrlLib {
                     this.Init();
                 }
                 _DHysysPfdCtrlEvents_SinkHelper helper = new _DHysysPfdCtrlEvents_SinkHelper();
-                int cookie = 0;
                 // Each handler gets its own sink and cookie; the cookie is kept so Unadvise
                 // detaches exactly that sink.
-                this.m_ConnectionPoint.Advise(helper, out cookie);
-                helper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_OnObjectCommandDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -85,9 +83,7 @@ namespace HysysPfdCtrlLib {
                     this.Init();
                 }
                 _DHysysPfdCtrlEvents_SinkHelper helper = new _DHysysPfdCtrlEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out cookie);
-                helper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 helper.m_CreateMDIWPFWindowDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
