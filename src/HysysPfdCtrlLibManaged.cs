@@ -128,13 +128,13 @@ namespace HysysPfdCtrlLib
         /// </summary>
         public int m_dwCookie;
 
-        public void OnObjectCommand(string a, string b)
+        public void OnObjectCommand(string command, string path)
         {
             if (this.m_OnObjectCommandDelegate != null)
             {
                 // Only the first check guards the call; the return simply ends the method, and
                 // with no handler the event is silently ignored.
-                this.m_OnObjectCommandDelegate(a, b);
+                this.m_OnObjectCommandDelegate(command, path);
                 return;
             }
         }
@@ -143,16 +143,16 @@ namespace HysysPfdCtrlLib
         /// Parameters are positional and must stay in the same order as CreateMDIWPFWindow on the
         /// events interface, since dispatch maps them by position.
         /// </summary>
-        public void CreateMDIWPFWindow(int a, string b, string c, string d, int e, int f, int g, int h, int i, int j, int k, double l, int m, out int n)
+        public void CreateMDIWPFWindow(int parent, string title, string view, string odf, int style, int X, int y, int width, int height, int viewable, int defaultLayout, double scale, int enforceMinimum, out int child)
         {
             if (this.m_CreateMDIWPFWindowDelegate != null)
             {
-                this.m_CreateMDIWPFWindowDelegate(a, b, c, d, e, f, g, h, i, j, k, l, m, out n);
+                this.m_CreateMDIWPFWindowDelegate(parent, title, view, odf, style, X, y, width, height, viewable, defaultLayout, scale, enforceMinimum, out child);
                 return;
             }
             // With no handler attached the out parameter must still be assigned, so the native
             // control receives a child value of zero.
-            n = 0;
+            child = 0;
         }
 
         /// <summary>
